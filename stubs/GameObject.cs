@@ -100,7 +100,7 @@ namespace UnityEngine
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
 
-        bool activeInHierarchy
+        public bool activeInHierarchy
         {
             get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
