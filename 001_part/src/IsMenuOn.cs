@@ -40,7 +40,7 @@ public class IsMenuOn : MonoBehaviour
             hud.active = true;
             script = (PlayerCar_Script)hummer.GetComponent("PlayerCar_Script");
             script.enabled = true;
-            GameObject.Find("Hummer").SendMessage("PlayMusic");
+            GameObject.Find("Hummer").SendMessage("MusicMenu");
         }
         // Coming back from the pause button always shows the menu and clears the flag, so a later
         // normal load is not treated as a return.

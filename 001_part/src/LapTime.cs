@@ -30,6 +30,9 @@ public class LapTime : MonoBehaviour
     /// </summary>
     public void OnTriggerEnter(Collider car)
     {
+        Timer = (int)(Time.time - System.Convert.ToSingle(startTimer));
+        displayMinutes = Timer / 60;
+        displaySeconds = Timer % 60;
         LastMinutes = displayMinutes;
         LastSeconds = displaySeconds;
         Lastlap = (LastMinutes * 60) + (LastSeconds);
