@@ -14,8 +14,7 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original)
         {
-            GameObject source = original as GameObject;
-            if (source == null) throw new NotSupportedException("Only a GameObject can be instantiated here");
+            GameObject source = (GameObject)original;
             GameObject copy = new GameObject(source.name + "(Clone)");
             copy.tag = source.tag;
             copy.SetActive(source.activeSelf);
