@@ -68,17 +68,22 @@ string Describe(GameObject g)
     return shown;
 }
 
+// Sends the message to every active object of the scene, as Unity does.
+void Broadcast(string message)
+{
+    foreach (GameObject g in GameObject.scene.ToArray())
+        if (g.activeInHierarchy) g.SendMessage(message, SendMessageOptions.DontRequireReceiver);
+}
+
 void StartScene()
 {
-    foreach (string message in new[] { "Awake", "Start" })
-        foreach (GameObject g in GameObject.scene.ToArray())
-            if (g.activeInHierarchy) g.SendMessage(message, SendMessageOptions.DontRequireReceiver);
+    Broadcast("Awake");
+    Broadcast("Start");
 }
 
 void Frame()
 {
-    foreach (GameObject g in GameObject.scene.ToArray())
-        if (g.activeInHierarchy) g.SendMessage("Update", SendMessageOptions.DontRequireReceiver);
+    Broadcast("Update");
     Time.time += Time.deltaTime;
 }
 
