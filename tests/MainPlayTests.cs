@@ -91,8 +91,10 @@ public class MainPlayTests : SceneTest
     {
         Key(play, KeyCode.Escape);
         Assert.True(mainPlay.quitPanel.activeSelf);
+        Assert.False(playMenu.activeSelf);
         Key(play, KeyCode.Escape);
         Assert.False(mainPlay.quitPanel.activeSelf);
+        Assert.True(playMenu.activeSelf);
 
         Key(play, KeyCode.Escape);
         play.SendMessage("No");

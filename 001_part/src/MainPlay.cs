@@ -122,11 +122,8 @@ public class MainPlay : MonoBehaviour
             else
             {
                 quitPanel.SetActive(false);
+                PlayMenu.SetActive(true);
             }
-
-            // The play menu is shown again after either branch, including just after it was hidden
-            // above.
-            PlayMenu.SetActive(true);
         }
 
         if (Input.touchCount > 0)
