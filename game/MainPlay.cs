@@ -69,27 +69,23 @@ public class MainPlay : MonoBehaviour
 
         // The width is negative and scales with screen width, e.g. value 1 gives -0.15 of the
         // screen and value 5 gives 0.
-        float w = Screen.width * (-0.0375f * (5 - engValue));
-        Rect y = engBar.pixelInset;
-        y.width = w;
-        engBar.pixelInset = y;
+        Rect engInset = engBar.pixelInset;
+        engInset.width = Screen.width * (-0.0375f * (5 - engValue));
+        engBar.pixelInset = engInset;
 
         // Suspension uses half the step and a ceiling of 10, so values 1 to 10 cover the same span
         // as 1 to 5 on the other bars.
-        float y1 = Screen.width * (-0.01875f * (10 - susValue));
-        Rect w1 = susBar.pixelInset;
-        w1.width = y1;
-        susBar.pixelInset = w1;
+        Rect susInset = susBar.pixelInset;
+        susInset.width = Screen.width * (-0.01875f * (10 - susValue));
+        susBar.pixelInset = susInset;
 
-        float y2 = Screen.width * (-0.0375f * (5 - tyrValue));
-        Rect w2 = TyrBar.pixelInset;
-        w2.width = y2;
-        TyrBar.pixelInset = w2;
+        Rect tyrInset = TyrBar.pixelInset;
+        tyrInset.width = Screen.width * (-0.0375f * (5 - tyrValue));
+        TyrBar.pixelInset = tyrInset;
 
-        float y3 = Screen.width * (-0.0375f * (5 - feulValue));
-        Rect w3 = FeulBar.pixelInset;
-        w3.width = y3;
-        FeulBar.pixelInset = w3;
+        Rect feulInset = FeulBar.pixelInset;
+        feulInset.width = Screen.width * (-0.0375f * (5 - feulValue));
+        FeulBar.pixelInset = feulInset;
 
         Debug.Log("Call Func" + engValue);
 
