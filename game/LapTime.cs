@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class LapTime : MonoBehaviour
 {
-    private object startTimer;
+    private float startTimer;
     private int Timer;
     private int roundedTimer;
     public Font font;
@@ -30,7 +30,7 @@ public class LapTime : MonoBehaviour
     /// </summary>
     public void OnTriggerEnter(Collider car)
     {
-        Timer = (int)(Time.time - System.Convert.ToSingle(startTimer));
+        Timer = (int)(Time.time - startTimer);
         displayMinutes = Timer / 60;
         displaySeconds = Timer % 60;
         LastMinutes = displayMinutes;
