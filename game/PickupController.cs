@@ -10,9 +10,9 @@ public class PickupController : MonoBehaviour
     public GameObject pickupPrefab;
     public int numberOfPickups = 12;
 
-    //Store a list of spawland points
+    //Store a list of spawn points
     private GameObject[] spawnPointList;
-    //Store the correspondiand status of a spawland point, as to whether it has a pickup on it
+    //Store the corresponding status of a spawn point, as to whether it has a pickup on it
     private UnityScript.Lang.Array spawnIndexAvailableList = new UnityScript.Lang.Array();
     private int numberOfSpawnPoints;
 
