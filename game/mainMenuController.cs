@@ -26,8 +26,7 @@ public class mainMenuController : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		// -1 keeps the screen from dimming while the menu is open.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		//------MainMenu-------
 		//for Home
 		levelRoot.SetActive(false);

@@ -28,6 +28,11 @@ namespace UnityEngine
         public static int width, height, sleepTimeout;
     }
 
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
     public enum KeyCode { B, E, Escape, LeftShift }
